@@ -420,10 +420,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
         {
             var lastRenkoBar = renkoBarList[renkoBarList.Count - 1];
 
-            // we need this bar to catch the open and close price, so we can calculate the average renko bar for the shadow
-            double barOpen = b.GetOpen(b.Count - 1);
-            double barClose = b.GetClose(b.Count - 1);
-            if (renkoBarList.Count == 0)
+            if (b.Count == 0)
             {
 
                 AddBar(b, lastRenkoBar.Open,
@@ -434,6 +431,9 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                     lastRenkoBar.Volume);
                 return;
             }
+            // we need this bar to catch the open and close price, so we can calculate the average renko bar for the shadow
+            double barOpen = b.GetOpen(b.Count - 1);
+            double barClose = b.GetClose(b.Count - 1);
             double meanBar = (lastRenkoBar.Open + lastRenkoBar.High + lastRenkoBar.Low + lastRenkoBar.Close) / 4;
 
             // mean renko calculation
