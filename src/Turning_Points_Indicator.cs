@@ -866,6 +866,7 @@ private static bool IsMACAllowedToCreateNewEntry(string id,string prodname)
     catch (Exception ex)
     {
         MessageBox.Show("Error :\n" + ex.Message);
+        return false;
     }
 
     return true;
