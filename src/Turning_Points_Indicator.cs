@@ -914,7 +914,8 @@ private static bool IsValidEmail(string email)
             InjectCharactersWithoutSequence(ref code, 'N', 'S', 'L', "NSL");
             InjectCharactersWithoutSequence(ref code, '8', '3', '2', "832");
 
-            return code.ToString();
+            // the second injection may overwrite the first, and random neighbours may form a forbidden sequence: draw again until valid
+            return IsActivationCodeValid(code.ToString()) ? code.ToString() : GenerateValidActivationCode();
         }
 
         private static void InjectCharactersWithoutSequence(ref StringBuilder code, char c1, char c2, char c3, string forbiddenSequence)
