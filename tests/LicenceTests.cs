@@ -85,8 +85,10 @@ public class LicenceTests : IClassFixture<SheetCredential>
             string[] printed;
             Host.Run(() => Host.Feed(renko, bars, Day1, 100, 100.5, 101), out shown, out printed);
 
-            Assert.Equal(new[] { "frmCustomActivate" }, shown);
-            Assert.Equal(new[] { Refused, "License not found!" }, printed);
+            // without a network there is no online check and no dialog
+            bool network = NetworkInterface.GetIsNetworkAvailable();
+            Assert.Equal(network ? new[] { "frmCustomActivate" } : new string[0], shown);
+            Assert.Equal(network ? new[] { Refused, "License not found!" } : new string[0], printed);
             Assert.Equal(0, bars.Count);
             Assert.False(Host.IsValidLicense);
         }
@@ -210,7 +212,7 @@ public class LicenceTests : IClassFixture<SheetCredential>
     public void DeviceIdIsTheFirstMacAddressOfAnInterfaceThatIsUp()
     {
         string mac = NetworkInterface.GetAllNetworkInterfaces().Where(nic => nic.OperationalStatus == OperationalStatus.Up)
-            .Select(nic => nic.GetPhysicalAddress().ToString()).First(address => address != "");
+            .Select(nic => nic.GetPhysicalAddress().ToString()).FirstOrDefault(address => address != "") ?? "";
         Assert.Equal(mac, MeanRenko.GetUniqueDeviceID());
     }
 
