@@ -333,7 +333,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                         isVol = c == this.renkoBarHigh ? v : 0;
                         this.latestRenkoBar = new RenkoBar(t,  
                             this.renkoBarHigh - 1 * this.brickSizeOffset, this.renkoBarHigh, 
-                            this.renkoBarHigh - 1 * this.brickSizeOffset, this.renkoBarHigh, latestRenkoBar.Volume);
+                            this.renkoBarHigh - 1 * this.brickSizeOffset, this.renkoBarHigh, isVol);
 						renkoBarList.Add(this.latestRenkoBar);
                         AddRenkoBar(b);
 
@@ -384,7 +384,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                         isVol = b.Instrument.MasterInstrument.Compare(c, this.renkoBarLow) == 0 ? v : 0;
                         this.latestRenkoBar = new RenkoBar(t,                            
                             this.renkoBarLow + 1 * this.brickSizeOffset, this.renkoBarLow + 1 * this.brickSizeOffset,
-                            this.renkoBarLow, this.renkoBarLow, latestRenkoBar.Volume);
+                            this.renkoBarLow, this.renkoBarLow, isVol);
 
                         renkoBarList.Add(this.latestRenkoBar);
                         AddRenkoBar(b);

@@ -73,4 +73,17 @@ public class BarsTests
         Assert.True(expected.Length == bars.Count * 4, move);
         Assert.Equal(expected, Enumerable.Range(0, bars.Count).SelectMany(i => Host.Bar(bars, i)));
     }
+
+    // Each row: the prices fed (volume 1 each), then the expected bars' volumes.
+    [Theory]
+    [InlineData(new[] { 100, 99.75, 102 }, new long[] { 2, 0, 0, 1, 0 })]
+    [InlineData(new[] { 100, 100.25, 98 }, new long[] { 2, 0, 0, 1, 0 })]
+    public void AGapCountsTheTicksVolumeOnce(double[] prices, long[] expected)
+    {
+        MeanRenko renko = Host.Licensed();
+        Bars bars = Host.NewBars();
+        Host.Feed(renko, bars, Day1, prices);
+
+        Assert.Equal(expected, Enumerable.Range(0, bars.Count).Select(i => bars.GetVolume(i)));
+    }
 }
