@@ -302,7 +302,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                 // Price up
                 if (c >= this.renkoBarHigh)
                 {
-                    long isVol = c == this.renkoBarHigh ? v : 0;
+                    long edgeVolume = c == this.renkoBarHigh ? v : 0;
 
                     // check if we need to correct the OHLC data of the latest bricks
                     // this can happen if we have gaps in our live data (i.e. data was not pushed through the RenkoBar building logic)
@@ -313,7 +313,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                         b.RemoveLastBar();
 
                         this.latestRenkoBar = new RenkoBar(t,
-                            this.renkoBarHigh - 1 * this.brickSizeOffset, this.renkoBarHigh, latestRenkoBar.Low, this.renkoBarHigh, latestRenkoBar.Volume + isVol);
+                            this.renkoBarHigh - 1 * this.brickSizeOffset, this.renkoBarHigh, latestRenkoBar.Low, this.renkoBarHigh, latestRenkoBar.Volume + edgeVolume);
 
                         renkoBarList.Add(this.latestRenkoBar);
                         AddRenkoBar(b);
@@ -323,17 +323,17 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                         // no OHLC correction needed
                         // so update our latest brick
                         latestRenkoBar.Update(t, this.renkoBarHigh - 1 * this.brickSizeOffset, this.renkoBarHigh,
-                            latestRenkoBar.Low, this.renkoBarHigh, isVol);
+                            latestRenkoBar.Low, this.renkoBarHigh, edgeVolume);
                     }
                     this.renkoBarLow = this.renkoBarHigh - 2 * this.brickSizeOffset;
                     this.renkoBarHigh += 0.5 * this.brickSizeOffset;
 
                     while (c >= this.renkoBarHigh)
                     {
-                        isVol = c == this.renkoBarHigh ? v : 0;
+                        edgeVolume = c == this.renkoBarHigh ? v : 0;
                         this.latestRenkoBar = new RenkoBar(t,  
                             this.renkoBarHigh - 1 * this.brickSizeOffset, this.renkoBarHigh, 
-                            this.renkoBarHigh - 1 * this.brickSizeOffset, this.renkoBarHigh, isVol);
+                            this.renkoBarHigh - 1 * this.brickSizeOffset, this.renkoBarHigh, edgeVolume);
 						renkoBarList.Add(this.latestRenkoBar);
                         AddRenkoBar(b);
 
@@ -342,7 +342,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                     }
 
                     // add a new brick for the current data
-                    this.latestRenkoBar = new RenkoBar(t, this.renkoBarHigh - 1 * this.brickSizeOffset, c, this.renkoBarHigh - 1 * this.brickSizeOffset, c, isVol == 0 ? v : 0);
+                    this.latestRenkoBar = new RenkoBar(t, this.renkoBarHigh - 1 * this.brickSizeOffset, c, this.renkoBarHigh - 1 * this.brickSizeOffset, c, edgeVolume == 0 ? v : 0);
 
                         renkoBarList.Add(this.latestRenkoBar);
                     AddRenkoBar(b);
@@ -351,7 +351,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                 // price moved down
                 else if (c <= this.renkoBarLow)
                 {
-                    long isVol = c == this.renkoBarLow ? v : 0;
+                    long edgeVolume = c == this.renkoBarLow ? v : 0;
 
                     // check if we need to correct the OHLC data of the latest bricks
                     // this can happen if we have gaps in our live data (i.e. data was not pushed through the RenkoBar building logic)
@@ -362,7 +362,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                         b.RemoveLastBar();
 
                         this.latestRenkoBar = new RenkoBar(t,
-                            this.renkoBarLow + 1 * this.brickSizeOffset, latestRenkoBar.High, this.renkoBarLow, this.renkoBarLow, latestRenkoBar.Volume + isVol);
+                            this.renkoBarLow + 1 * this.brickSizeOffset, latestRenkoBar.High, this.renkoBarLow, this.renkoBarLow, latestRenkoBar.Volume + edgeVolume);
 
                         renkoBarList.Add(this.latestRenkoBar);
                         AddRenkoBar(b);
@@ -373,7 +373,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                         // no OHLC correction needed
                         // so udpate our latest bar
                         latestRenkoBar.Update(t, this.renkoBarLow + 1 * this.brickSizeOffset,
-                            latestRenkoBar.High, this.renkoBarLow, this.renkoBarLow, isVol);
+                            latestRenkoBar.High, this.renkoBarLow, this.renkoBarLow, edgeVolume);
                     }
 
                     this.renkoBarHigh = this.renkoBarLow + 2 * this.brickSizeOffset;
@@ -381,10 +381,10 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
 
                     while (c <= this.renkoBarLow)
                     {
-                        isVol = b.Instrument.MasterInstrument.Compare(c, this.renkoBarLow) == 0 ? v : 0;
+                        edgeVolume = b.Instrument.MasterInstrument.Compare(c, this.renkoBarLow) == 0 ? v : 0;
                         this.latestRenkoBar = new RenkoBar(t,                            
                             this.renkoBarLow + 1 * this.brickSizeOffset, this.renkoBarLow + 1 * this.brickSizeOffset,
-                            this.renkoBarLow, this.renkoBarLow, isVol);
+                            this.renkoBarLow, this.renkoBarLow, edgeVolume);
 
                         renkoBarList.Add(this.latestRenkoBar);
                         AddRenkoBar(b);
@@ -394,7 +394,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                     }
 
                     // add a new brick for the current data
-                    this.latestRenkoBar = new RenkoBar(t, this.renkoBarLow + 1 * this.brickSizeOffset, this.renkoBarLow + 1 * this.brickSizeOffset, c, c, isVol == 0 ? v : 0);
+                    this.latestRenkoBar = new RenkoBar(t, this.renkoBarLow + 1 * this.brickSizeOffset, this.renkoBarLow + 1 * this.brickSizeOffset, c, c, edgeVolume == 0 ? v : 0);
 
                         renkoBarList.Add(this.latestRenkoBar);
                     AddRenkoBar(b);
