@@ -267,7 +267,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
                     renkoBarList.Clear();
                 }
                 int numTicks = BarsPeriod.Value;
-                this.brickSizeOffset = (double)numTicks * tickSize;
+                this.brickSizeOffset = numTicks * tickSize;
 
                 if (renkoBarList.Count > 0)
                 {
