@@ -1099,7 +1099,7 @@ public static String DecryptCipherTextToPlainText(string CipherText)
 		public string SentEmail { get; private set; }
 
 
-		private void Form1_Load(object sender, EventArgs e)
+		private void frmRequestTrial_Load(object sender, EventArgs e)
 		{
 		
 		
@@ -1249,7 +1249,7 @@ public static String DecryptCipherTextToPlainText(string CipherText)
 			}
 		}
 		
-		private void btnRequestActivation_Click(object sender, EventArgs e)
+		private void btnRequestTrial_Click(object sender, EventArgs e)
 		{
 				string email = txtClientEmail.Text.Trim();
 			if (!IsValidEmail(txtClientEmail.Text))
@@ -1322,7 +1322,7 @@ public static String DecryptCipherTextToPlainText(string CipherText)
 			this.btnRequestTrial.TabIndex = 38;
 			this.btnRequestTrial.Text = "Request Trial";
 			this.btnRequestTrial.UseVisualStyleBackColor = false;
-			this.btnRequestTrial.Click += new System.EventHandler(this.btnRequestActivation_Click);
+			this.btnRequestTrial.Click += new System.EventHandler(this.btnRequestTrial_Click);
 			this.lblMessage.AutoSize = true;
 			this.lblMessage.Font = new System.Drawing.Font("Century Gothic", 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblMessage.Location = new System.Drawing.Point(93, 132);
@@ -1358,7 +1358,7 @@ public static String DecryptCipherTextToPlainText(string CipherText)
 			base.MinimizeBox = false;
 			base.Name = "frmRequestTrial";
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			base.Load += new System.EventHandler(this.Form1_Load);
+			base.Load += new System.EventHandler(this.frmRequestTrial_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -1434,7 +1434,7 @@ public class frmCustomActivate : System.Windows.Forms.Form
         this.Close();
     }
 
-    private void Form1_Load(object sender, EventArgs e)
+    private void frmCustomActivate_Load(object sender, EventArgs e)
     {
     }
     
@@ -1593,7 +1593,7 @@ public class frmCustomActivate : System.Windows.Forms.Form
     this.MinimizeBox = false;
     this.Name = "frmCustomActivate";
     this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-    this.Load += Form1_Load;
+    this.Load += frmCustomActivate_Load;
     this.ResumeLayout(false);
     this.PerformLayout();
 }
