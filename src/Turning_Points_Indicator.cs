@@ -210,7 +210,7 @@ private static readonly RandomNumberGenerator random = RandomNumberGenerator.Cre
     {
         hasCheckedLicense = true;
 
-        //// STEP 1: check cache first
+        // check cache first
 		Turning_Points_Indicator_Var.Is_Valid_License = CheckExpiryXML();
         if (!Turning_Points_Indicator_Var.Is_Valid_License)
         {
